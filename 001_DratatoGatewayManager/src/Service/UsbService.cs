@@ -442,6 +442,7 @@ namespace Dratato.Gateway.Manager.Service
             // and close must stay paired.
             serialPort.DataReceived += serialPort_DataReceived;
             serialPort.ErrorReceived += serialPort_ErrorReceived;
+            serialPort.PinChanged += serialPort_PinChanged;
 
             try
             {
@@ -477,6 +478,7 @@ namespace Dratato.Gateway.Manager.Service
                 serialPort.Close();
                 serialPort.DataReceived -= serialPort_DataReceived;
                 serialPort.ErrorReceived -= serialPort_ErrorReceived;
+                serialPort.PinChanged -= serialPort_PinChanged;
                 serialPort = null;
             }
         }

@@ -17,17 +17,6 @@ using UDP.Diagnostics;
 
 namespace Dratato.Gateway.Manager.ServiceGUI
 {
-	#region Delegate Definitions
-
-	public delegate void LogEvent(string data);
-	/// <summary>
-	/// Returns an int so the status length computed on the UI thread can be carried back through
-	/// Invoke.
-	/// </summary>
-	public delegate int TraceEventDelegate(byte[] status);
-
-	#endregion
-
 	public partial class MainForm : Form
     {
 		#region Globals

@@ -22,7 +22,7 @@ namespace Dratato.Gateway.Manager.Tests
             OnStart(args);
         }
 
-        public void Stop()
+        public new void Stop()
         {
             OnStop();
         }

@@ -20,9 +20,10 @@ namespace Dratato.Gateway.Manager.Tests
                 service.Start();
                 using (Socket usb = device.Accept())
                 {
-                    Until(() => ((string)gui.Form.Get("textBox_Log.Text")).Contains("Started Queue Thread"), "no trace in the GUI");
+                    // The start ends with the queue thread's entry and the serial port's failure under Mono.
+                    Until(() => ((string)gui.Form.Get("textBox_Log.Text")).Contains("Started Queue Thread") && ((string)gui.Form.Get("textBox_Log.Text")).Contains("\r\nRun: "), "no trace in the GUI");
                     Assert.Contains("OnStart(): " + ServiceName, (string)gui.Form.Get("textBox_Log.Text"));
-                    Assert.Equal("USB Status : Connected", gui.Form.Get("toolStripStatus_USB.Text"));
+                    Assert.True("USB Status : Connected" == (string)gui.Form.Get("toolStripStatus_USB.Text"), (string)gui.Form.Get("textBox_Log.Text"));
                     Assert.Equal("| Serial Status : Disconnected", gui.Form.Get("toolStripStatus_Serial.Text"));
 
                     // A datagram with no status block is all text, and both links read as down.

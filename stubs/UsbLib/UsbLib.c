@@ -8,6 +8,7 @@
  * listens there. Bytes the listener sends are what the device sends; bytes written reach it.
  * Each function returns 0 on success and -1 on failure; UsbOpen returns the handle or -1.
  */
+#include <errno.h>
 #include <poll.h>
 #include <stdlib.h>
 #include <string.h>
@@ -66,11 +67,16 @@ int UsbRead(int usbHandle, unsigned char *data, int len, int *readLength)
     pfd.events = POLLIN;
     pfd.revents = 0;
     ready = poll(&pfd, 1, READ_WAIT_MS);
+    /* A signal (Mono's garbage collector sends them) cuts the wait short: no bytes came. */
+    if (ready < 0 && errno == EINTR)
+        return 0;
     if (ready < 0)
         return -1;
     if (ready == 0)
         return 0;
-    received = recv(usbHandle, data, len, 0);
+    do
+        received = recv(usbHandle, data, len, 0);
+    while (received < 0 && errno == EINTR);
     if (received <= 0)
         return -1;
     *readLength = (int)received;

@@ -203,13 +203,19 @@ namespace Dratato.Gateway.Manager.Tests
         {
             System.Reflection.MethodInfo info = typeof(MainForm).GetMethods(Members).Single(m => m.Name == method && (m.GetParameters().Length == args.Length || (args.Length == 0 && m.GetParameters().Length == 2)));
             object[] arguments = args.Length == info.GetParameters().Length ? args : new object[] { null, EventArgs.Empty };
-            Func<object> call = () => info.Invoke(Main, arguments);
-            if (!wait)
-            {
-                _pending = Main.BeginInvoke(call);
-                return null;
-            }
-            return OnUiThread(call);
+            return Run(() => info.Invoke(Main, arguments), wait);
+        }
+
+        /// <summary>
+        /// Runs an action on the UI thread; with wait false it returns null at once and
+        /// WaitForCall waits for it.
+        /// </summary>
+        private object Run(Func<object> action, bool wait)
+        {
+            if (wait)
+                return OnUiThread(action);
+            _pending = Main.BeginInvoke(action);
+            return null;
         }
 
         /// <summary>
@@ -227,11 +233,7 @@ namespace Dratato.Gateway.Manager.Tests
         /// </summary>
         public void SelectPair(string key, bool wait)
         {
-            Func<object> select = () => ((TreeView)Resolve(Main, "pairList")).SelectedNode = ((TreeView)Resolve(Main, "pairList")).Nodes[key];
-            if (wait)
-                OnUiThread(select);
-            else
-                _pending = Main.BeginInvoke(select);
+            Run(() => ((TreeView)Resolve(Main, "pairList")).SelectedNode = ((TreeView)Resolve(Main, "pairList")).Nodes[key], wait);
         }
 
         private static Form Dialog

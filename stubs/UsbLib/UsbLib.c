@@ -55,7 +55,7 @@ int UsbClear(int usbHandle)
     return 0;
 }
 
-/* Waits a short while for bytes: none gives 0 bytes read; a closed device gives an error. */
+/* Waits a short while for bytes, never longer: none gives 0 bytes read; a closed device gives an error. */
 int UsbRead(int usbHandle, unsigned char *data, int len, int *readLength)
 {
     struct pollfd pfd;
@@ -74,9 +74,12 @@ int UsbRead(int usbHandle, unsigned char *data, int len, int *readLength)
         return -1;
     if (ready == 0)
         return 0;
+    /* Another read may have taken the bytes poll saw: the read never blocks, and none left is 0 bytes. */
     do
-        received = recv(usbHandle, data, len, 0);
+        received = recv(usbHandle, data, len, MSG_DONTWAIT);
     while (received < 0 && errno == EINTR);
+    if (received < 0 && (errno == EAGAIN || errno == EWOULDBLOCK))
+        return 0;
     if (received <= 0)
         return -1;
     *readLength = (int)received;

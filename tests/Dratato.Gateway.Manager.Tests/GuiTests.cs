@@ -39,6 +39,16 @@ namespace Dratato.Gateway.Manager.Tests
         }
 
         [Fact]
+        public void AServiceConfigWithoutAppSettingsReadsAsEmptySettings()
+        {
+            string config = Path.Combine(Folder, ServiceExe + ".config");
+            File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\" ?>\r\n<configuration>\r\n\t<startup><supportedRuntime version=\"v4.0\" sku=\".NETFramework,Version=v4.8\"/></startup>\r\n</configuration>\r\n");
+            Dratato.Gateway.Manager.ServiceGUI.Configuration settings = new Dratato.Gateway.Manager.ServiceGUI.Configuration(config);
+            Assert.True(settings.FileLoaded);
+            Assert.Equal("", settings.SERVICENAME);
+        }
+
+        [Fact]
         public void ClearLogEmptiesTheLog()
         {
             using (GuiSession gui = new GuiSession())

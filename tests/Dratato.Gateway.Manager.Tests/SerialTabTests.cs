@@ -80,6 +80,20 @@ namespace Dratato.Gateway.Manager.Tests
         }
 
         [Fact]
+        public void ResetDropsEveryPairRemovedOutsideTheGui()
+        {
+            InstallDriverWith("PortName=COM5 PortName=COM6", "PortName=COM7 PortName=COM8", "PortName=COM9 PortName=COM10");
+            using (GuiSession gui = OpenSerialTab())
+            {
+                gui.Form.SelectPair("2", true);
+                foreach (string pair in new[] { "0", "1" })
+                    Process.Start(Path.Combine(Driver, "setupc.exe"), "remove " + pair).WaitForExit();
+                gui.Form.Call("button_Reset_Click");
+                Assert.Equal(new[] { "Virtual Port Pair 2|COM9|COM10" }, gui.Form.Pairs());
+            }
+        }
+
+        [Fact]
         public void ChangesAreMarkedAppliedThroughSetupAndKeptAfterReset()
         {
             InstallDriverWith("PortName=COM5 PortName=COM6");

@@ -141,6 +141,19 @@ namespace Dratato.Gateway.Manager.Tests
         }
 
         [Fact]
+        public void TraceWritesThatFailAreLoggedToTheFileAndTheServiceRunsOn()
+        {
+            SetConfig(ServiceExe, "TRACING", "true");
+            // Every datagram to port 0 is refused.
+            SetConfig(ServiceExe, "TRACEPORT", "0");
+            HostedService service = new HostedService();
+            service.Start();
+            service.Stop();
+            Assert.Contains("OnStop(): " + ServiceName, Log());
+            Assert.Contains("\r\nException: ", Log());
+        }
+
+        [Fact]
         public void InstallerTakesStartModeAndAccountFromTheConfigAndSavesTheSerialPortParameter()
         {
             SetConfig(ServiceExe, "SERVICESTARTMODE", "manual");

@@ -140,15 +140,16 @@ namespace Dratato.Gateway.Manager.Service
                 bool save = false;
                 if (Context.Parameters.ContainsKey("SERIALPORTNAME"))
                 {
-                    // The indexer gives null for an absent key, so a port is only saved if its key
-                    // already exists. Any exception skips the save entirely, leaving the file
-                    // unchanged even if one value was set.
-                    config.AppSettings.Settings["SERIALPORTNAME"].Value = Context.Parameters["SERIALPORTNAME"];
+                    // A key absent from the file is added. Any exception skips the save entirely,
+                    // leaving the file unchanged even if one value was set.
+                    config.AppSettings.Settings.Remove("SERIALPORTNAME");
+                    config.AppSettings.Settings.Add("SERIALPORTNAME", Context.Parameters["SERIALPORTNAME"]);
                     save = true;
                 }
                 if (Context.Parameters.ContainsKey("PCEFTPOSPORTNAME"))
                 {
-                    config.AppSettings.Settings["PCEFTPOSPORTNAME"].Value = Context.Parameters["PCEFTPOSPORTNAME"];
+                    config.AppSettings.Settings.Remove("PCEFTPOSPORTNAME");
+                    config.AppSettings.Settings.Add("PCEFTPOSPORTNAME", Context.Parameters["PCEFTPOSPORTNAME"]);
                     save = true;
                 }
                 if (save)

@@ -121,7 +121,7 @@ namespace Dratato.Gateway.Manager.Service
                 handler(message);
         }
 
-        // GetLastError is a kernel32 call, which exists only on Windows.
+        // UsbLib reports its errors through the Win32 last error, which it sets only on Windows.
         private static string LastError()
         {
             if (Environment.OSVersion.Platform != PlatformID.Win32NT)

@@ -525,7 +525,11 @@ namespace Dratato.Gateway.Manager.Service
                         try
                         {
                             string msg = string.Format("{0}\r\nException: {1}\r\n{2}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), exc.Message, exc.StackTrace);
+                            // The failure is logged with tracing off, so it is not traced again
+                            // through the same failing write; the next entry is traced as before.
+                            _tracingEnabled = false;
                             Port_Log(msg);
+                            _tracingEnabled = true;
                         }
                         catch
                         {
@@ -571,7 +575,8 @@ namespace Dratato.Gateway.Manager.Service
                     // Null or empty data is ignored.
                     byte[] packet = new byte[data.Length];
                     Array.Copy(data, packet, data.Length);
-                    _usbReceiveQueue.Enqueue(packet);
+                    lock (_usbReceiveQueue)
+                        _usbReceiveQueue.Enqueue(packet);
                     _receiveQueue_receiveEvent.Set();
                 }
             }
@@ -640,15 +645,12 @@ namespace Dratato.Gateway.Manager.Service
                         byte[] buf = new byte[_serialReceiveBufferSize];
                         int received = 0;
 
-                        // Read only while the next chunk still fits below
-                        // _serialReceiveBufferSize; otherwise the bytes stay in the driver for the
-                        // next event. With a buffer of 8192, 8000 already read and 300 waiting,
-                        // 8300 is not below 8192, so the loop stops and those 300 bytes are read
-                        // on a later event.
-                        while ((bytesToRead = serialPort.BytesToRead) > 0 && received + bytesToRead < _serialReceiveBufferSize)
+                        // Read while the buffer has room, no more than fits in it; the rest stays
+                        // in the driver for the next event. With a buffer of 8192, 8000 already
+                        // read and 300 waiting, 192 are read and the other 108 on a later event.
+                        while ((bytesToRead = serialPort.BytesToRead) > 0 && received < _serialReceiveBufferSize)
                         {
-                            serialPort.Read(buf, received, bytesToRead);
-                            received += bytesToRead;
+                            received += serialPort.Read(buf, received, Math.Min(bytesToRead, _serialReceiveBufferSize - received));
 
                             // When the driver is empty, wait one inter-character gap (10 ms) so
                             // bytes that arrive right behind are sent in the same packet instead
@@ -662,7 +664,8 @@ namespace Dratato.Gateway.Manager.Service
                             byte[] packet = new byte[received];
                             Array.Copy(buf, packet, received);
                             received = 0;
-                            _serialReceiveQueue.Enqueue(packet);
+                            lock (_serialReceiveQueue)
+                                _serialReceiveQueue.Enqueue(packet);
                             _receiveQueue_receiveEvent.Set();
                         }
                     }
@@ -698,8 +701,10 @@ namespace Dratato.Gateway.Manager.Service
 
             // Stale packets from a previous link are discarded so they are not sent over the new
             // one.
-            _usbReceiveQueue.Clear();
-            _serialReceiveQueue.Clear();
+            lock (_usbReceiveQueue)
+                _usbReceiveQueue.Clear();
+            lock (_serialReceiveQueue)
+                _serialReceiveQueue.Clear();
 
             _receiveQueueThread_running = true;
 
@@ -760,13 +765,17 @@ namespace Dratato.Gateway.Manager.Service
                     // each pass.
                     while (_serialReceiveQueue.Count > 0)
                     {
-                        byte[] data = _serialReceiveQueue.Dequeue();
+                        byte[] data;
+                        lock (_serialReceiveQueue)
+                            data = _serialReceiveQueue.Dequeue();
                         USBwrite(data);
                     }
 
                     while (_usbReceiveQueue.Count > 0)
                     {
-                        byte[] data = _usbReceiveQueue.Dequeue();
+                        byte[] data;
+                        lock (_usbReceiveQueue)
+                            data = _usbReceiveQueue.Dequeue();
                         SERIALwrite(data);
                     }
 

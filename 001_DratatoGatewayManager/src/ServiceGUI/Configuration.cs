@@ -144,17 +144,20 @@ namespace Dratato.Gateway.Manager.ServiceGUI
                 doc.Load(Path.Combine(_configfilepath, _configfilename));
                 var node = doc["configuration"].SelectSingleNode("appSettings");
                 // now add the config data to the key/value pair collection
-                // first the file config data
-                foreach (XmlNode item in node)
+                // first the file config data; a file without appSettings reads as empty settings
+                if (node != null)
                 {
-                    // Every non-comment child must carry key and value attributes; one without
-                    // them throws here and Load fails.
-                    if (item.NodeType != XmlNodeType.Comment)
+                    foreach (XmlNode item in node)
                     {
-                        // The first entry for a key wins; later duplicates in the file are
-                        // ignored.
-                        if (!htResource.ContainsKey(item.Attributes["key"].Value))
-                            htResource[item.Attributes["key"].Value] = item.Attributes["value"].Value;
+                        // Every non-comment child must carry key and value attributes; one without
+                        // them throws here and Load fails.
+                        if (item.NodeType != XmlNodeType.Comment)
+                        {
+                            // The first entry for a key wins; later duplicates in the file are
+                            // ignored.
+                            if (!htResource.ContainsKey(item.Attributes["key"].Value))
+                                htResource[item.Attributes["key"].Value] = item.Attributes["value"].Value;
+                        }
                     }
                 }
 

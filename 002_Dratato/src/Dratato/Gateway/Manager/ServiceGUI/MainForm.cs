@@ -77,6 +77,13 @@ namespace Dratato.Gateway.Manager.ServiceGUI
                 tabControl_Main.Controls.RemoveByKey("SerialTabPage");
             }
 
+			// Captured whether or not the service config loads, and before the saved size is restored
+			// below, because setting Size raises Resize, and MainForm_Resize measures its deltas from
+			// these designer sizes.
+			MainFormInitialSize = new Size(Size.Width, Size.Height);
+			MainFormInitialLocation = new Point(Location.X, Location.Y);
+			TabControlInitialSize = new Size(tabControl_Main.Size.Width, tabControl_Main.Size.Height);
+			TextBoxInitialSize = new Size(textBox_Log.Size.Width, textBox_Log.Size.Height);
 			_ServiceConfig = new Configuration("Dratato.Gateway.Manager.Service.exe.config");
 			if (_ServiceConfig.FileLoaded)
 			{
@@ -95,12 +102,6 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 				// and selects by _serialPortName.
 				SetUSBSideSerialPortComboBox(_serialPortName);
 
-				// Captured before the saved size is restored below, because setting Size raises
-				// Resize, and MainForm_Resize measures its deltas from these designer sizes.
-				MainFormInitialSize = new Size(Size.Width, Size.Height);
-				MainFormInitialLocation = new Point(Location.X, Location.Y);
-				TabControlInitialSize = new Size(tabControl_Main.Size.Width, tabControl_Main.Size.Height);
-				TextBoxInitialSize = new Size(textBox_Log.Size.Width, textBox_Log.Size.Height);
 				_title_original = this.Text;
 				// Example: entry assembly version 1.2.x.x gives " [V1.2]" appended to the trimmed
 				// designer title.
@@ -755,8 +756,9 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 				// controls for that pair.
 				pairList.SelectedNode = pairList.Nodes[strKey];
 			}
-			catch (Exception)
+			catch (Exception exc)
 			{
+				MessageBox.Show(exc.Message);
 			}
 		}
 
@@ -863,6 +865,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 				// Blocks the UI thread until the installer exits.
 				proc.WaitForExit();
 				exitCode = proc.ExitCode;
+				proc.Dispose();
 			}
 
 			if (proc != null && exitCode == 0)
@@ -952,7 +955,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
         {
             pairList.BeginUpdate();
 
-            foreach (TreeNode node in pairList.Nodes)
+            foreach (TreeNode node in pairList.Nodes.Cast<TreeNode>().ToList())
             {
                 if (!pairs.ContainsKey(node.Name) || pairs[node.Name].ports[0] == null || pairs[node.Name].ports[1] == null)
                 {

@@ -35,7 +35,12 @@ namespace Dratato.Gateway.Manager.Tests
             Directory.CreateDirectory(Driver);
             File.Copy(Path.Combine("NullModem", "setupc.exe"), Path.Combine(Driver, "setupc.exe"));
             foreach (string pair in pairs)
-                Process.Start(Path.Combine(Driver, "setupc.exe"), "install " + pair).WaitForExit();
+                Setup("install " + pair);
+        }
+
+        private static void Setup(string command)
+        {
+            Process.Start(Path.Combine(Driver, "setupc.exe"), command).WaitForExit();
         }
 
         private static GuiSession OpenSerialTab()
@@ -86,8 +91,8 @@ namespace Dratato.Gateway.Manager.Tests
             using (GuiSession gui = OpenSerialTab())
             {
                 gui.Form.SelectPair("2", true);
-                foreach (string pair in new[] { "0", "1" })
-                    Process.Start(Path.Combine(Driver, "setupc.exe"), "remove " + pair).WaitForExit();
+                Setup("remove 0");
+                Setup("remove 1");
                 gui.Form.Call("button_Reset_Click");
                 Assert.Equal(new[] { "Virtual Port Pair 2|COM9|COM10" }, gui.Form.Pairs());
             }

@@ -967,18 +967,18 @@ namespace Dratato.Gateway.Manager.ServiceGUI
             {
                 if (item.Value.ports[0] != null && item.Value.ports[1] != null)
                 {
-                    bool passwordShown;
+                    bool pairShown;
                     TreeNode node;
 
                     if (pairList.Nodes.ContainsKey(item.Key))
                     {
                         node = pairList.Nodes[item.Key];
-                        passwordShown = node.IsExpanded;
+                        pairShown = node.IsExpanded;
                     }
                     else
                     {
                         node = pairList.Nodes.Add(item.Key, string.Format("Virtual Port Pair {0}", item.Key));
-                        passwordShown = true;
+                        pairShown = true;
                     }
 
                     bool[] portShown = new bool[2];
@@ -1029,7 +1029,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
                         }
                     }
 
-                    if (passwordShown)
+                    if (pairShown)
                     {
                         node.Expand();
                     }
@@ -1110,14 +1110,14 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 		}
 		private void PortName_Reset(int i)
 		{
-			string nm;
-			bool en;
-			bool ch;
+			string currentName;
+			bool currentEnabled;
+			bool currentChecked;
 
-			PortName_GetCurrent(i, out nm, out en, out ch);
-			PortName_pair[i].Text = nm;
-			PortName_pair[i].Enabled = en;
-			UsePortsClass_pair[i].Checked = ch;
+			PortName_GetCurrent(i, out currentName, out currentEnabled, out currentChecked);
+			PortName_pair[i].Text = currentName;
+			PortName_pair[i].Enabled = currentEnabled;
+			UsePortsClass_pair[i].Checked = currentChecked;
 			PortName_Changed(i);
 		}
 		/// <summary>
@@ -1160,22 +1160,22 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 
 		private void PortName_Changed(int i)
 		{
-			string vs;
-			bool vb;
-			bool vc;
-			PortName_GetCurrent(i, out vs, out vb, out vc);
+			string currentName;
+			bool currentEnabled;
+			bool currentChecked;
+			PortName_GetCurrent(i, out currentName, out currentEnabled, out currentChecked);
 
-			string v1 = PortName_pair[i].Text.ToUpper();
-			if (vs != v1)
+			string typedName = PortName_pair[i].Text.ToUpper();
+			if (currentName != typedName)
 			{
 				// Blue marks a changed name that PortPairs accepts; red marks one it rejects.
-				PortName_pair[i].ForeColor = pairs.IsValidName(v1) ? Color.Blue : Color.Red;
+				PortName_pair[i].ForeColor = pairs.IsValidName(typedName) ? Color.Blue : Color.Red;
 			}
 			else
 			{
 				PortName_pair[i].ForeColor = SystemColors.ControlText;
 			}
-			if (vc != UsePortsClass_pair[i].Checked)
+			if (currentChecked != UsePortsClass_pair[i].Checked)
 			{
 				UsePortsClass_pair[i].ForeColor = Color.Blue;
 			}
@@ -1185,7 +1185,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 			}
 			// The box stays enabled unless Ports class is checked on a port that is not already
 			// stored as "COM#" with a real name.
-			PortName_pair[i].Enabled = !UsePortsClass_pair[i].Checked || (vc && vb);
+			PortName_pair[i].Enabled = !UsePortsClass_pair[i].Checked || (currentChecked && currentEnabled);
 		}
 
 		/// <summary>
@@ -1194,19 +1194,19 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 		/// </summary>
 		private void PortName_GetChanges(int i, ref PortPair portChanges)
 		{
-			string vs;
-			bool vb;
-			bool vc;
-			PortName_GetCurrent(i, out vs, out vb, out vc);
+			string currentName;
+			bool currentEnabled;
+			bool currentChecked;
+			PortName_GetCurrent(i, out currentName, out currentEnabled, out currentChecked);
 
-			string v1 = PortName_pair[i].Text.ToUpper();
+			string typedName = PortName_pair[i].Text.ToUpper();
 			if (UsePortsClass_pair[i].Checked)
 			{
-				if (vc)
+				if (currentChecked)
 				{
-					if (vs != v1)
+					if (currentName != typedName)
 					{
-						portChanges.ports[i]["RealPortName".ToLower()] = v1;
+						portChanges.ports[i]["RealPortName".ToLower()] = typedName;
 					}
 				}
 				else
@@ -1216,13 +1216,13 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 			}
 			else
 			{
-				if (vc)
+				if (currentChecked)
 				{
-					portChanges.ports[i]["PortName".ToLower()] = v1;
+					portChanges.ports[i]["PortName".ToLower()] = typedName;
 				}
-				else if (vs != v1)
+				else if (currentName != typedName)
 				{
-					portChanges.ports[i]["PortName".ToLower()] = v1;
+					portChanges.ports[i]["PortName".ToLower()] = typedName;
 				}
 			}
 		}
@@ -1301,22 +1301,22 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 
 		private void UsePortsClass_Changed(int i)
 		{
-			string vs;
-			bool vb;
-			bool vc;
-			PortName_GetCurrent(i, out vs, out vb, out vc);
+			string currentName;
+			bool currentEnabled;
+			bool currentChecked;
+			PortName_GetCurrent(i, out currentName, out currentEnabled, out currentChecked);
 
-			if (vc || !UsePortsClass_pair[i].Checked)
+			if (currentChecked || !UsePortsClass_pair[i].Checked)
 			{
 				// An empty stored name becomes "-" when Ports class is turned off; turning it on
 				// for a port not stored as "COM#" blanks the box.
-				if (!UsePortsClass_pair[i].Checked && vs == "")
+				if (!UsePortsClass_pair[i].Checked && currentName == "")
 				{
 					PortName_pair[i].Text = "-";
 				}
 				else
 				{
-					PortName_pair[i].Text = vs;
+					PortName_pair[i].Text = currentName;
 				}
 			}
 			else

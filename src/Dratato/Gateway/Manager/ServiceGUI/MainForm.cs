@@ -133,7 +133,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 			{
                 // When the service config cannot be read, the title, window restore and service
                 // check are all skipped.
-                Port_Log(string.Format("Failed to open USB Service configuration file"));
+                Port_Log("Failed to open USB Service configuration file");
             }
         }
 
@@ -351,7 +351,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 										if (node2.ChildNodes[i].Name == "add")
 										{
 											XmlAttribute a = node2.ChildNodes[i].Attributes["key"];
-											switch (a.Value.ToString())
+											switch (a.Value)
 											{
 												case "LocationX":
 												case "LocationY":
@@ -519,8 +519,8 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 					toolStripProgressBar.Value = 0;
 					toolStripProgressBar.BackColor = Color.Red;
 					toolStripProgressBar.ForeColor = Color.Red;
-					toolStripStatus_USB.Text = string.Format("Tracing DISABLED (in service)");
-					toolStripStatus_Serial.Text = string.Format("");
+					toolStripStatus_USB.Text = "Tracing DISABLED (in service)";
+					toolStripStatus_Serial.Text = "";
 				}
 			}
 			return ret;
@@ -578,15 +578,13 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 
 		private void LogWindowAppend(string data)
 		{
-			// a is the space left before MaxLength (74000). If the new text does not fit, as many
-			// characters as it holds are cut from the front: 73990 held plus 20 incoming gives a =
-			// 10, so 20 are dropped and 73990 remain after the append.
-			int a = textBox_Log.MaxLength - textBox_Log.Text.Length;
-			int b = textBox_Log.MaxLength;
-			int c = data.Length;
+			// spaceLeft is the room before MaxLength (74000). If the new text does not fit, as many
+			// characters as it holds are cut from the front: 73990 held plus 20 incoming gives
+			// spaceLeft = 10, so 20 are dropped and 73990 remain after the append.
+			int spaceLeft = textBox_Log.MaxLength - textBox_Log.Text.Length;
 			try
 			{
-				if (a < c)
+				if (spaceLeft < data.Length)
 				{
 					// If data is longer than the current text, Substring throws, the catch leaves
 					// the text as it is, and the append still runs.

@@ -394,13 +394,13 @@ namespace Dratato.Gateway.Manager.Service
         {
             System.Reflection.Assembly assembly = Assembly.GetAssembly(typeof(UsbService));
 
-            System.Configuration.Configuration ecoConfig =
+            System.Configuration.Configuration exeConfig =
                     ConfigurationManager.OpenExeConfiguration(assembly.Location);
 
             // The config file is reopened on every call. A missing key is logged and then thrown.
-            if (ecoConfig.AppSettings.Settings[Key] != null)
+            if (exeConfig.AppSettings.Settings[Key] != null)
             {
-                return ecoConfig.AppSettings.Settings[Key].Value;
+                return exeConfig.AppSettings.Settings[Key].Value;
             }
             else
             {
@@ -663,7 +663,6 @@ namespace Dratato.Gateway.Manager.Service
                         {
                             byte[] packet = new byte[received];
                             Array.Copy(buf, packet, received);
-                            received = 0;
                             lock (_serialReceiveQueue)
                                 _serialReceiveQueue.Enqueue(packet);
                             _receiveQueue_receiveEvent.Set();
@@ -684,12 +683,12 @@ namespace Dratato.Gateway.Manager.Service
         private void serialPort_PinChanged(object sender, SerialPinChangedEventArgs e)
         {
 
-            string us = string.Empty;
+            string pins = string.Empty;
 
             if ((e.EventType & System.IO.Ports.SerialPinChange.CtsChanged) != 0)
-                us += string.Format("CTS={0} ", serialPort.CtsHolding ? "1" : "0");
-            if (!string.IsNullOrEmpty(us))
-                Port_Log(string.Format("Pin Changed Event : {0}", us));
+                pins += string.Format("CTS={0} ", serialPort.CtsHolding ? "1" : "0");
+            if (!string.IsNullOrEmpty(pins))
+                Port_Log(string.Format("Pin Changed Event : {0}", pins));
 
         }
 

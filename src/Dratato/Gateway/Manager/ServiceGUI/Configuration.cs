@@ -46,7 +46,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
         public string COMMANDPORT { get { return this.Get("COMMANDPORT"); } set { this.Set("COMMANDPORT", value); } }
         public string PCEFTPOSPORTNAME { get { return this.Get("PCEFTPOSPORTNAME"); } set { this.Set("PCEFTPOSPORTNAME", value); } }
 
-        private Hashtable htResource = new Hashtable();
+        private Hashtable htSettings = new Hashtable();
         private string _configfilepath = string.Empty;
         private string _configfilename = string.Empty;
 
@@ -81,11 +81,11 @@ namespace Dratato.Gateway.Manager.ServiceGUI
             cfgFile.AppendLine(@"<configuration>");
             cfgFile.AppendLine(@"	<appSettings>");
 
-            foreach (var iKey in htResource.Keys)
+            foreach (var iKey in htSettings.Keys)
             {
                 // Values are XML-escaped so characters like & and < do not break the file. Entries
                 // come out in Hashtable order, which is not insertion order.
-                cfgFile.AppendFormat("\t\t<add key=\"{0}\" value=\"{1}\"/>\r\n", SecurityElement.Escape((string)iKey), SecurityElement.Escape((string)htResource[iKey]));
+                cfgFile.AppendFormat("\t\t<add key=\"{0}\" value=\"{1}\"/>\r\n", SecurityElement.Escape((string)iKey), SecurityElement.Escape((string)htSettings[iKey]));
             }
             cfgFile.AppendLine(@"	</appSettings>");
             cfgFile.AppendLine(@"</configuration>");
@@ -155,8 +155,8 @@ namespace Dratato.Gateway.Manager.ServiceGUI
                         {
                             // The first entry for a key wins; later duplicates in the file are
                             // ignored.
-                            if (!htResource.ContainsKey(item.Attributes["key"].Value))
-                                htResource[item.Attributes["key"].Value] = item.Attributes["value"].Value;
+                            if (!htSettings.ContainsKey(item.Attributes["key"].Value))
+                                htSettings[item.Attributes["key"].Value] = item.Attributes["value"].Value;
                         }
                     }
                 }
@@ -173,13 +173,13 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 
         private string Get(string key)
         {
-            if (htResource.ContainsKey(key)) return (string)htResource[key];
+            if (htSettings.ContainsKey(key)) return (string)htSettings[key];
             return String.Empty;
         }
 
         private void Set(string key, string value)
         {
-            htResource[key] = value;
+            htSettings[key] = value;
 
             // Keeps the cached flags in step when they are set through the properties, so Log
             // reacts without a reload.

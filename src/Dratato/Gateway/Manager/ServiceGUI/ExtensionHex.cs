@@ -25,7 +25,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
                 StringBuilder sb = new StringBuilder(headerText);
                 // Printable column for the current row, starting with three spaces that separate
                 // it from the hex bytes.
-                StringBuilder htm = new StringBuilder("   ");
+                StringBuilder sbChr = new StringBuilder("   ");
 
                 if (!String.IsNullOrEmpty(headerText))
                 {
@@ -42,11 +42,11 @@ namespace Dratato.Gateway.Manager.ServiceGUI
                     // bytes cannot break the layout.
                     if (data[l] >= 32 && data[l] < 127)
                     {
-                        htm.Append((char)data[l]);
+                        sbChr.Append((char)data[l]);
                     }
                     else
                     {
-                        htm.Append(".");
+                        sbChr.Append(".");
                     }
 
                     // An extra gap after every eighth byte, in both columns, splits each row into
@@ -54,13 +54,13 @@ namespace Dratato.Gateway.Manager.ServiceGUI
                     if ((l + 1) % 8 == 0)
                     {
                         sb.Append("  ");
-                        htm.Append("  ");
+                        sbChr.Append("  ");
                     }
 
                     if ((l + 1) % 16 == 0)
                     {
-                        sb.AppendLine(htm.ToString());
-                        htm = new StringBuilder("   ");
+                        sb.AppendLine(sbChr.ToString());
+                        sbChr = new StringBuilder("   ");
                     }
                 }
 
@@ -77,7 +77,7 @@ namespace Dratato.Gateway.Manager.ServiceGUI
                         space = space + 2;
                     }
                     sb.AppendFormat("{0}", "".PadLeft(space + 2,' '));
-                    sb.AppendLine(htm.ToString());
+                    sb.AppendLine(sbChr.ToString());
                 }
 
                 return sb.ToString();

@@ -558,7 +558,6 @@ namespace Dratato.Gateway.Manager.ServiceGUI
 				}
 				else
 				{
-					new LinkStatus(data);
                     int pos = UpdateStatusBar(data);
                     // Example: a 40-byte packet whose status block is 12 bytes logs bytes 12 to 39
                     // (28 bytes) as text; when tracing is off, ret stays 0 and the whole packet is
